@@ -25,10 +25,12 @@ namespace GGUnityUtilWP
 
 		public void LoginAndContinue()
 		{
+			DoOnComplete();
 		}
 
 		public void LogoutAndContinue ()
 		{
+			DoOnComplete();
 		}
 
 		/// <summary>
@@ -41,6 +43,7 @@ namespace GGUnityUtilWP
 
 		public void DoOnComplete()
 		{
+			if (onComplete != null) onComplete(IsConnected());
 		}
 	}
 
@@ -161,10 +164,12 @@ namespace GGUnityUtilWP
 
 		public void LoadProductListings(string[] productIds)
 		{
+			if (onListingComplete != null) onListingComplete(false);
 		}
 
 		public void Purchase(string productId)
 		{
+			if (onPurchaseComplete != null) onPurchaseComplete(productId, false);
 		}
 		
 		public void PollCompletedPurchase()
@@ -183,10 +188,12 @@ namespace GGUnityUtilWP
 
 		public void LoadProductListings(string[] productIds)
 		{
+			if (onListingComplete != null) onListingComplete(true);
 		}
 		
 		public void Purchase(string productId)
 		{
+			if (onPurchaseComplete != null) onPurchaseComplete(productId, false);
 		}
 	}
 }
